@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Dont_Destroy : MonoBehaviour
+{
+    void Awake()
+    {
+        DontDestroyOnLoad(transform.gameObject);
+    }
+}
