@@ -1,0 +1,100 @@
+// The console player: does the host's part of the engine. It loads build index 0 and runs frames only
+// on `wait`; every other command acts between frames, as a click or the inspector would.
+// Commands, one a line (blank and # lines skipped); OBJECT is an active object's name, else a tag:
+//   click OBJECT METHOD            calls that public method on the object's scripts, as a button does
+//   set OBJECT COMPONENT.FIELD V   sets a field (int, float, bool, string, byte)
+//   get OBJECT COMPONENT.FIELD     prints a field
+//   send OBJECT MESSAGE [TAG]      OnCollisionEnter, OnTriggerEnter / OnTriggerStay (collider tagged TAG), OnDrawGizmos
+//   key KEY                        releases a key
+//   wait SECONDS                   runs frames for that long at the normal time scale
+//   load SCENE                     loads a scene by name
+//   show [OBJECT]                  the scene's name and its active objects, with texts, sliders and buttons
+//   prefs                          every saved key and value
+//   quit                           saves the prefs and ends, as the end of input does
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Scenes.Start();
+        string line;
+        while (!Engine.Quitting && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line == "" || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            if (line == "quit") break;
+            Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+        }
+        PlayerPrefs.Save();
+    }
+
+    static void Run(string[] w)
+    {
+        switch (w[0])
+        {
+            case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); return;
+            case "key": Engine.ReleaseKey(Enum.Parse<KeyCode>(w[1])); return;
+            case "load": Engine.Load(Engine.SceneIndexOf(w[1])); Engine.EndFrame(); return;
+            case "prefs":
+                foreach (var p in PlayerPrefs.All.OrderBy(p => p.Key, StringComparer.Ordinal))
+                    Console.WriteLine(p.Key + " = " + Convert.ToString(p.Value, CultureInfo.InvariantCulture));
+                return;
+            case "show":
+                Console.WriteLine("Scene " + Engine.SceneName);
+                foreach (GameObject g in w.Length > 1 ? new[] { Target(w[1]) } : Engine.Live().Where(g => g.transform.parent == null).ToArray())
+                    if (g != null) Show(g, 1);
+                return;
+        }
+        GameObject target = w.Length > 1 ? Target(w[1]) : null;
+        if (target == null || w.Length < 3)
+        {
+            Console.WriteLine(target == null && w.Length > 1 ? "No active object or tag " + w[1] : "Unknown command: " + string.Join(" ", w));
+            return;
+        }
+        switch (w[0])
+        {
+            case "click":
+                if (!target.GetComponents<Component>().Aggregate(false, (found, c) => Engine.Call(c, w[2], true) | found))
+                    Console.WriteLine("No public method " + w[2] + " on " + target.name);
+                break;
+            case "send":
+                object argument = w[2] == "OnCollisionEnter" ? new Collision() : w.Length > 3 ? (object)GameObject.FindWithTag(w[3])?.GetComponent<Collider>() : null;
+                if (!Engine.Send(target, w[2], argument == null ? new object[0] : new[] { argument }))
+                    Console.WriteLine("No script on " + target.name + " takes " + string.Join(" ", w.Skip(2)));
+                break;
+            case "set":
+            case "get":
+                string[] path = w[2].Split('.');
+                object component = target.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == path[0]);
+                FieldInfo field = path.Length == 2 ? component?.GetType().GetField(path[1]) : null;
+                if (field == null) Console.WriteLine("No field " + w[2] + " on " + target.name);
+                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(field.GetValue(component), CultureInfo.InvariantCulture));
+                else if (w.Length > 3) field.SetValue(component, Convert.ChangeType(string.Join(" ", w.Skip(3)), field.FieldType, CultureInfo.InvariantCulture));
+                break;
+            default:
+                Console.WriteLine("Unknown command: " + w[0]);
+                return;
+        }
+        Engine.EndFrame();
+    }
+
+    static GameObject Target(string name) { return GameObject.Find(name) ?? GameObject.FindWithTag(name); }
+
+    static void Show(GameObject g, int depth)
+    {
+        string line = new string(' ', depth * 2) + g.name;
+        if (g.GetComponent<Text>() is Text text) line += "  \"" + text.text + "\"";
+        if (g.GetComponent<Slider>() is Slider slider) line += "  slider " + slider.value.ToString(CultureInfo.InvariantCulture);
+        if (g.GetComponent<Button>() is Button button) line += button.interactable ? "  button" : "  button (not interactable)";
+        Console.WriteLine(line);
+        for (int i = 0; i < g.transform.childCount; i++)
+            if (g.transform.GetChild(i).gameObject.activeSelf) Show(g.transform.GetChild(i).gameObject, depth + 1);
+    }
+}
