@@ -3,7 +3,7 @@
 // Commands, one a line (blank and # lines skipped); OBJECT is an active object's name, else a tag:
 //   click OBJECT METHOD            calls that public method on the object's scripts, as a button does
 //   set OBJECT COMPONENT.FIELD V   sets a field (int, float, bool, string, byte)
-//   get OBJECT COMPONENT.FIELD     prints a field
+//   get OBJECT COMPONENT.FIELD     prints a field (or a property, such as Transform.localEulerAngles)
 //   send OBJECT MESSAGE [TAG]      OnCollisionEnter, OnTriggerEnter / OnTriggerStay (collider tagged TAG), OnDrawGizmos
 //   key KEY                        releases a key
 //   wait SECONDS                   runs frames for that long at the normal time scale
@@ -74,8 +74,9 @@ public static class Program
                 string[] path = w[2].Split('.');
                 object component = target.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == path[0]);
                 FieldInfo field = path.Length == 2 ? component?.GetType().GetField(path[1]) : null;
-                if (field == null) Console.WriteLine("No field " + w[2] + " on " + target.name);
-                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(field.GetValue(component), CultureInfo.InvariantCulture));
+                PropertyInfo property = field == null && w[0] == "get" && path.Length == 2 ? component?.GetType().GetProperty(path[1]) : null;
+                if (field == null && property == null) Console.WriteLine("No field " + w[2] + " on " + target.name);
+                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(field != null ? field.GetValue(component) : property.GetValue(component), CultureInfo.InvariantCulture));
                 else if (w.Length > 3) field.SetValue(component, Convert.ChangeType(string.Join(" ", w.Skip(3)), field.FieldType, CultureInfo.InvariantCulture));
                 break;
             default:
