@@ -36,10 +36,7 @@ public class Car_Buy_Manager : MonoBehaviour {
     void Start () {
 
         Spawn_Position = GameObject.Find("Car_Spawn_Position");
-        // The key ends with a space, so only a value stored under that exact string is found, and
-        // 0 is returned otherwise. The result indexes Garage_Cars, so it must be below that
-        // array's length.
-        Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID ");
+        Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID");
         Shown_Car_ID = Selected_Car_ID; //Reseting shown ID to selected one, when entering the screen
         Shown_Car_ID_Text.text = Shown_Car_ID.ToString();
 
@@ -71,7 +68,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
         // Re-reads the saved selection, so reopening the garage shows the selected car rather than
         // the last one browsed.
-        Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID ");
+        Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID");
         Shown_Car_ID = Selected_Car_ID; //Reseting shown ID to selected one
         Shown_Car_ID_Text.text = Shown_Car_ID.ToString();
 

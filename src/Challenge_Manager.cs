@@ -212,7 +212,7 @@ public class Challenge_Manager : MonoBehaviour {
         if (Challenge_12_Complete_state == 1)
         {
             Challenge_12_Complete.SetActive(true);
-
+            Challenge_13_Locked.SetActive(false);
             PlayerPrefs.SetInt("Challenge_13_Locked_state", 0);
         }
 
@@ -220,7 +220,7 @@ public class Challenge_Manager : MonoBehaviour {
         if (Challenge_13_Complete_state == 1)
         {
             Challenge_13_Complete.SetActive(true);
-            Challenge_13_Locked.SetActive(false);
+            Challenge_14_Locked.SetActive(false);
 
             PlayerPrefs.SetInt("Challenge_14_Locked_state", 0);
         }

@@ -57,7 +57,7 @@ public class Drift_Score_Challenge : MonoBehaviour
 
         if (Challenge_Score < Overall_Score)
         {
-            PlayerPrefs.SetInt("Challenge__Locked_state" + Challenge_Number.ToString() + "_Complete_state", 1);
+            PlayerPrefs.SetInt("Challenge_" + Challenge_Number.ToString() + "_Complete_state", 1);
         }
   
         GameObject.Find("Level_Manager").GetComponent<Level_Manager>().To_Main_Menu();     
