@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        public const double FrameTime = 0.02;
         public static bool Quitting;
         internal static double time;
         internal static HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
@@ -97,7 +97,7 @@ namespace UnityEngine
             EndFrame();
             keysUp = keysReleased;
             keysReleased = new HashSet<KeyCode>();
-            time += FrameTime * (double)Time.timeScale;
+            time += FrameTime * Time.timeScale;
             for (int i = 0; i < behaviours.Count; i++)
                 if (!behaviours[i].started && Runs(behaviours[i]))
                 {

@@ -371,7 +371,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
+        public static float deltaTime { get { return (float)(Engine.FrameTime * timeScale); } }
         public static float time { get { return (float)Engine.time; } }
     }
 
