@@ -111,7 +111,7 @@ public static class Scenes
     {
         GameObject camera = Placed("Menu_Camera", 0, 2, -8);
         camera.tag = "MainCamera";
-        camera.AddComponent<VignetteAndChromaticAberration>();
+        camera.AddComponent<VignetteAndChromaticAberration>().enabled = false;
 
         Menu_Manager menu = Add<Menu_Manager>("Menu_Manager");
         GameObject m = menu.gameObject;
@@ -267,7 +267,7 @@ public static class Scenes
 
         Add<Car_Flames>("Car_Flames").Car_Flame_RPM_Point = 6000;
         Placed("Points_Sound", 0, 5, 50).AddComponent<AudioSource>();
-        Placed("Plane_Flare", 0, 5, 0).AddComponent<Plane_Flare>();
+        Placed("Plane_Flare", 50, 5, 50).AddComponent<Plane_Flare>();
         Add<RCCResetScene>("RCCResetScene");
         Add<Premium_Manager>("Premium_Manager");
         Placed("No_Drifting_Area", 80, 0, 80).AddComponent<BoxCollider>().gameObject.tag = "No_Drifting_Area";
