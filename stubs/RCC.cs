@@ -1,6 +1,6 @@
 // Stand-in for the car physics package's controller and settings. There is no physics: the host sets
-// speed, drift angle, RPM and the inputs as the physics and the driver would. As the controller reads
-// the ground under its wheels, it reads the terrain texture under the car through TerrainSurface.
+// speed, drift angle, RPM and the inputs as the physics and the driver would. Each frame it reads the
+// terrain texture under the car through TerrainSurface, which no script calls: the physics package is its caller.
 using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
