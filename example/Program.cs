@@ -61,7 +61,7 @@ public static class Program
         switch (w[0])
         {
             case "click":
-                if (!target.GetComponents<Component>().Aggregate(false, (found, c) => Engine.Call(c, w[2], true) | found))
+                if (!Engine.Click(target, w[2]))
                     Console.WriteLine("No public method " + w[2] + " on " + target.name);
                 break;
             case "send":

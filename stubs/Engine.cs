@@ -160,8 +160,22 @@ namespace UnityEngine
         public static bool Send(GameObject target, string message, params object[] args)
         {
             if (message == "OnDrawGizmos") Gizmos.matrix = Matrix4x4.identity;
+            return CallAll(target, message, false, args);
+        }
+
+        // Calls a public method on every script of the object as a UI button's click does, then ends the
+        // click's frame; false when none has it.
+        public static bool Click(GameObject target, string method)
+        {
+            bool found = CallAll(target, method, true);
+            EndFrame();
+            return found;
+        }
+
+        static bool CallAll(GameObject target, string name, bool publicOnly, params object[] args)
+        {
             bool found = false;
-            foreach (Component c in target.components.ToArray()) found |= Call(c, message, false, args);
+            foreach (Component c in target.components.ToArray()) found |= Call(c, name, publicOnly, args);
             return found;
         }
 

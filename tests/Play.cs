@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,7 +43,6 @@ public abstract class Play : IDisposable
     // Calls a public method on an object's scripts as a UI button does: an exception is printed.
     protected static void Click(string name, string method)
     {
-        Assert.True(Find(name).GetComponents<Component>().Aggregate(false, (found, c) => Engine.Call(c, method, true) | found));
-        Engine.EndFrame();
+        Assert.True(Engine.Click(Find(name), method));
     }
 }
