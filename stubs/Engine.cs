@@ -18,13 +18,13 @@ namespace UnityEngine
         internal static double time;
         internal static HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
-        static readonly List<GameObject> objects = new List<GameObject>();
+        static readonly List<GameObject> objects = new List<GameObject>(); // scene objects
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int, bool), MethodInfo> methods = new Dictionary<(Type, string, int, bool), MethodInfo>();
         static HashSet<KeyCode> keysReleased = new HashSet<KeyCode>();
         static int building, scene = -1, sceneToLoad = -1;
 
@@ -78,12 +78,13 @@ namespace UnityEngine
         public static GameObject Prefab(GameObject root)
         {
             foreach (GameObject g in Tree(root)) g.asset = true;
+            objects.RemoveAll(g => g.asset);
             behaviours.RemoveAll(b => b.gameObject.asset);
             return root;
         }
 
         // The active, undestroyed scene objects, in the order they were made.
-        public static IEnumerable<GameObject> Live() { return objects.Where(g => !g.asset && !g.destroyed && g.activeInHierarchy); }
+        public static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed && g.activeInHierarchy); }
 
         public static void ReleaseKey(KeyCode key) { keysReleased.Add(key); }
 
@@ -138,7 +139,7 @@ namespace UnityEngine
             if (sceneToLoad < 0) return;
             int index = sceneToLoad;
             sceneToLoad = -1;
-            foreach (GameObject g in objects.Where(g => !g.asset && !g.kept && g.transform.parent == null).ToArray()) Destroy(g);
+            foreach (GameObject g in objects.Where(g => !g.kept && g.transform.parent == null).ToArray()) Destroy(g);
             EndFrame();
             scene = index;
             Console.WriteLine("Scene " + SceneName + " loaded");
@@ -181,11 +182,10 @@ namespace UnityEngine
 
         internal static MethodInfo Method(Type type, string name, int parameters, bool publicOnly)
         {
-            string key = type.FullName + "." + name + "/" + parameters + publicOnly;
-            if (!methods.TryGetValue(key, out MethodInfo m))
+            if (!methods.TryGetValue((type, name, parameters, publicOnly), out MethodInfo m))
             {
                 BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | (publicOnly ? 0 : BindingFlags.NonPublic);
-                methods[key] = m = type.GetMethods(flags).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == parameters);
+                methods[(type, name, parameters, publicOnly)] = m = type.GetMethods(flags).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == parameters);
             }
             return m;
         }
