@@ -16,11 +16,12 @@ public class Car_Tuner : MonoBehaviour
 
     /// <summary>
     /// Refreshed every frame so the tuner follows whichever object currently carries the "Player"
-    /// tag. Only Livery_ID is re-read here; Bodykit_ID keeps its own count.
+    /// tag. Livery_ID and Bodykit_ID are re-read from its Vehicle_Info.
     /// </summary>
     void Update()
     {
         Livery_ID = GameObject.FindWithTag("Player").GetComponent<Vehicle_Info>().Current_Livery;
+        Bodykit_ID = GameObject.FindWithTag("Player").GetComponent<Vehicle_Info>().Current_Bodykit;
         Car = GameObject.FindWithTag("Player");
         Vehicle_Info_Script = GameObject.FindWithTag("Player").GetComponent<Vehicle_Info>();
     }

@@ -55,7 +55,7 @@ public class GameManager : MonoBehaviour {
             Current_Shown_Car.GetComponent<CarManager>().Update_Car();
         }
 
-        if (Player_Money < Current_Selected_Car.GetComponent<CarManager>().Car_Price) {
+        if (Player_Money < Current_Shown_Car.GetComponent<CarManager>().Car_Price) {
         }
     }
 

@@ -166,6 +166,7 @@ public class Menu_Manager : MonoBehaviour {
         Paint_Selection_Menu.SetActive(true);
         Car_Selection_Menu.SetActive(false);
         Tuning_Section_Menu.SetActive(false);
+        Track_Section_Menu.SetActive(false);
         Deals_Menu.SetActive(false);
         Options_Menu.SetActive(false);
         Challenge_Menu.SetActive(false);

@@ -47,8 +47,6 @@ public class Vehicle_Info : MonoBehaviour
         Tuning_Bodykits = GameObject.FindGameObjectsWithTag("Bodykit");
 
         Bodykit_Update();
-
-        InvokeRepeating("Mileage_Function", 0f, 1f);
     }
 
     // Update is called once per frame

@@ -36,8 +36,10 @@ public class JobTests : Play
     {
         Open("main_menu");
         Menu_Manager menu = Get<Menu_Manager>("Menu_Manager");
+        menu.To_Track_Section();
+        menu.To_Paint_Selection_Menu();
+        Assert.Equal(new[] { "Paint_Selection_Menu" }, Enumerable.Range(0, menu.transform.childCount).Select(menu.transform.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name));
         menu.To_Wheel_Selection_Menu();
-        Assert.Equal(new[] { "Wheel_Selection_Menu" }, Enumerable.Range(0, menu.transform.childCount).Select(menu.transform.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name));
         Wait(5);
         Assert.Equal(menu.Target_Wheel_Selection.position.ToString(), menu.Menu_Camera.transform.position.ToString());
         Assert.Equal(300, menu.Menu_Camera.transform.rotation.eulerAngles.y, 1);
@@ -77,6 +79,7 @@ public class JobTests : Play
         Assert.Equal(5000, PlayerPrefs.GetInt("Player_Money"));
         Assert.Equal(1, PlayerPrefs.GetInt("Car_ID_2_Owned_State"));
         Assert.Equal("Owned", Text("Car_Cost"));
+        Assert.DoesNotContain("Exception", Printed);
     }
 
     [Fact]
@@ -257,9 +260,11 @@ public class JobTests : Play
         tuner.Change_Livery_Up();
         Assert.Same(car.Liveries[1], car.Car_Color.mainTexture);
         Assert.Equal(1, PlayerPrefs.GetInt("Car_ID14 Livery"));
+        car.Current_Bodykit = 1;
+        Wait(0.02f);
         tuner.Change_Bodykit_Up();
-        Assert.Equal(new[] { "Bodykit_1" }, GameObject.FindGameObjectsWithTag("Bodykit").Select(g => g.name));
-        Assert.Equal(1, PlayerPrefs.GetInt("Car_ID14 Bodykit"));
+        Assert.Equal(new[] { "Bodykit_2" }, GameObject.FindGameObjectsWithTag("Bodykit").Select(g => g.name));
+        Assert.Equal(2, PlayerPrefs.GetInt("Car_ID14 Bodykit"));
         car.t = 0.5f;
         tuner.Wash();
         Assert.Equal(0, car.t);
@@ -426,7 +431,8 @@ public class JobTests : Play
         Assert.Equal("300 Pts.", Text("Drift_Score_Text"));
         Assert.Equal("0.4", Text("Current_Drift_Angle"));
         Vehicle_Info car = Get<Vehicle_Info>("Player");
-        Assert.True(car.Mileage > 0);
+        Wait(9);
+        Assert.Equal(0.25f, car.Mileage, 0.001f);
         Assert.Equal(car.Mileage + " KM", Text("Mileage_Text"));
     }
 
