@@ -2,8 +2,9 @@
 // on `wait`; every other command acts between frames, as a click or the inspector would.
 // Commands, one a line (blank and # lines skipped); OBJECT is an active object's name, else a tag:
 //   click OBJECT METHOD            calls that public method on the object's scripts, as a button does
-//   set OBJECT COMPONENT.FIELD V   sets a field (int, float, bool, string, byte)
+//   set OBJECT COMPONENT.FIELD V   sets a field (int, float, bool, string, byte; three numbers for a Vector3)
 //   get OBJECT COMPONENT.FIELD     prints a field (or a property, such as Transform.localEulerAngles)
+//                                  FIELD may be a dotted path, such as Car_Body_Material.color
 //   send OBJECT MESSAGE [TAG]      OnCollisionEnter, OnTriggerEnter / OnTriggerStay (collider tagged TAG), OnDrawGizmos
 //   key KEY                        releases a key
 //   wait SECONDS                   runs frames for that long at the normal time scale
@@ -72,18 +73,43 @@ public static class Program
             case "set":
             case "get":
                 string[] path = w[2].Split('.');
-                object component = target.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == path[0]);
-                FieldInfo field = path.Length == 2 ? component?.GetType().GetField(path[1]) : null;
-                PropertyInfo property = field == null && w[0] == "get" && path.Length == 2 ? component?.GetType().GetProperty(path[1]) : null;
+                object owner = target.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == path[0]);
+                for (int i = 1; i < path.Length - 1 && owner != null; i++) owner = Read(owner, path[i]);
+                FieldInfo field = path.Length > 1 ? owner?.GetType().GetField(path[^1]) : null;
+                PropertyInfo property = field == null && w[0] == "get" && path.Length > 1 ? owner?.GetType().GetProperty(path[^1]) : null;
                 if (field == null && property == null) Console.WriteLine("No field " + w[2] + " on " + target.name);
-                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(field != null ? field.GetValue(component) : property.GetValue(component), CultureInfo.InvariantCulture));
-                else if (w.Length > 3) field.SetValue(component, Convert.ChangeType(string.Join(" ", w.Skip(3)), field.FieldType, CultureInfo.InvariantCulture));
+                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(Read(owner, path[^1]), CultureInfo.InvariantCulture));
+                else if (w.Length > 3)
+                {
+                    try { field.SetValue(owner, Value(w.Skip(3).ToArray(), field.FieldType)); }
+                    catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+                    {
+                        Console.WriteLine("Cannot set " + w[2] + " (" + field.FieldType.Name + ") to " + string.Join(" ", w.Skip(3)));
+                    }
+                }
                 break;
             default:
                 Console.WriteLine("Unknown command: " + w[0]);
                 return;
         }
         Engine.EndFrame();
+    }
+
+    // A field's value, else a property's, else null.
+    static object Read(object owner, string name)
+    {
+        FieldInfo field = owner.GetType().GetField(name);
+        return field != null ? field.GetValue(owner) : owner.GetType().GetProperty(name)?.GetValue(owner);
+    }
+
+    static object Value(string[] words, Type type)
+    {
+        if (type == typeof(Vector3) && words.Length == 3)
+        {
+            float[] v = words.Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
+        }
+        return Convert.ChangeType(string.Join(" ", words), type, CultureInfo.InvariantCulture);
     }
 
     static GameObject Target(string name) { return GameObject.Find(name) ?? GameObject.FindWithTag(name); }

@@ -197,9 +197,6 @@ public static class Scenes
         // Nothing in the scripts makes MyIAPManager, a plain class; the scene does, so its product registers.
         new MyIAPManager();
 
-        Add<Money_Manager>("Money_Manager").Player_Money = 20000;
-        Label("Current_Money_Text", null);
-
         Car_Tuner_Color paint = Add<Car_Tuner>("Car_Tuner").gameObject.AddComponent<Car_Tuner_Color>();
         paint.Main_color_R = 200;
         paint.Main_color_G = 30;
@@ -312,6 +309,10 @@ public static class Scenes
         shop.Garage_Cars = Garage_Cars;
         shop.Race_Cars = Cars;
         Child("Car_Spawn_Position", null);
+
+        // The balance display: nothing in this scene changes the balance while it shows.
+        Add<Money_Manager>("Money_Manager").Player_Money = 20000;
+        Label("Current_Money_Text", null);
 
         Car_Wheels_Tuning tuning = Add<Car_Wheels_Tuning>("Car_Wheels_Tuning");
         tuning.Wheel_models = Wheels;

@@ -276,7 +276,7 @@ public class JobTests : Play
     public void Job17_MoneyDisplay_ShowsAndSavesTheBalance()
     {
         PlayerPrefs.SetInt("Player_Money", 1234);
-        Open("main_menu");
+        Open("Garage");
         Assert.Equal("1234 Cr.", Text("Current_Money_Text"));
         Money_Manager money = Get<Money_Manager>("Money_Manager");
         money.Player_Money = 99;

@@ -278,7 +278,7 @@ public class RuleTests : Play
     [Fact]
     public void MoneyDisplay_WithoutASavedBalance_KeepsItsOwnValue()
     {
-        Open("main_menu");
+        Open("Garage");
         Assert.False(PlayerPrefs.HasKey("Player_Money"));
         Assert.Equal("20000 Cr.", Text("Current_Money_Text"));
     }
