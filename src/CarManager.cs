@@ -40,8 +40,8 @@ public class CarManager : MonoBehaviour {
 
     void OnCollisionEnter(Collision Player_Car)
     {
-        GameObject.Find("Drift").GetComponent<Drift_Score>()?.Current_Drift_Score = 0;
-        GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>()?.Current_Drift_Score = 0;
+        if (GameObject.Find("Drift").GetComponent<Drift_Score>() != null) GameObject.Find("Drift").GetComponent<Drift_Score>().Current_Drift_Score = 0;
+        if (GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>() != null) GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>().Current_Drift_Score = 0;
 
     }
 
@@ -49,8 +49,8 @@ public class CarManager : MonoBehaviour {
     {
         if (other.tag == "No_Drifting_Area")
         {
-            GameObject.Find("Drift").GetComponent<Drift_Score>()?.Current_Drift_Score = 0;
-            GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>()?.Current_Drift_Score = 0;
+            if (GameObject.Find("Drift").GetComponent<Drift_Score>() != null) GameObject.Find("Drift").GetComponent<Drift_Score>().Current_Drift_Score = 0;
+            if (GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>() != null) GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>().Current_Drift_Score = 0;
         }
     }
 
@@ -58,8 +58,8 @@ public class CarManager : MonoBehaviour {
     {
         if (other.tag == "No_Drifting_Area")
         {
-            GameObject.Find("Drift").GetComponent<Drift_Score>()?.Current_Drift_Score = 0;
-            GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>()?.Current_Drift_Score = 0;
+            if (GameObject.Find("Drift").GetComponent<Drift_Score>() != null) GameObject.Find("Drift").GetComponent<Drift_Score>().Current_Drift_Score = 0;
+            if (GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>() != null) GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>().Current_Drift_Score = 0;
         }
     }
 

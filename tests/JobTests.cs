@@ -389,9 +389,7 @@ public class JobTests : Play
         Wait(3);
         Assert.Equal(115, drift.Overall_Score);
         Assert.Equal("57  Cr.", Text("Credits_Earned_Text"));
-        drift.Current_Drift_Score = 40;
-        Engine.Send(Find("Player"), "OnCollisionEnter", new Collision());
-        Assert.Equal(0, drift.Current_Drift_Score);
+        AssertEachResetsTheDrift(() => drift.Current_Drift_Score, () => drift.Current_Drift_Score = 40);
         Assert.DoesNotContain("Exception", Printed);
         drift.End_Session();
         Assert.Equal(20057, PlayerPrefs.GetInt("Player_Money"));
@@ -405,9 +403,7 @@ public class JobTests : Play
         RCC_CarControllerV3 car = Car;
         car.driftAngle = 0.6f;
         Wait(2);
-        challenge.Current_Drift_Score += 1;
-        Engine.Send(Find("Player"), "OnCollisionEnter", new Collision());
-        Assert.Equal(0, challenge.Current_Drift_Score);
+        AssertEachResetsTheDrift(() => challenge.Current_Drift_Score, () => challenge.Current_Drift_Score += 1);
         Wait(2);
         car.driftAngle = 0;
         Wait(26.2f);

@@ -40,6 +40,17 @@ public abstract class Play : IDisposable
         Wait(0.02f);
     }
 
+    // A collision, then the No_Drifting_Area's trigger entered and stayed in: each resets the drift.
+    protected static void AssertEachResetsTheDrift(System.Func<float> score, System.Action set)
+    {
+        foreach (string message in new[] { "OnCollisionEnter", "OnTriggerEnter", "OnTriggerStay" })
+        {
+            set();
+            Engine.Send(Find("Player"), message, message == "OnCollisionEnter" ? new Collision() : (object)Get<BoxCollider>("No_Drifting_Area"));
+            Assert.Equal(0, score());
+        }
+    }
+
     // Calls a public method on an object's scripts as a UI button does: an exception is printed.
     protected static void Click(string name, string method)
     {
