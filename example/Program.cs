@@ -78,7 +78,7 @@ public static class Program
                 FieldInfo field = path.Length > 1 ? owner?.GetType().GetField(path[^1]) : null;
                 PropertyInfo property = field == null && w[0] == "get" && path.Length > 1 ? owner?.GetType().GetProperty(path[^1]) : null;
                 if (field == null && property == null) Console.WriteLine("No field " + w[2] + " on " + target.name);
-                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(Read(owner, path[^1]), CultureInfo.InvariantCulture));
+                else if (w[0] == "get") Console.WriteLine(w[2] + " = " + Convert.ToString(field != null ? field.GetValue(owner) : property.GetValue(owner), CultureInfo.InvariantCulture));
                 else if (w.Length > 3)
                 {
                     try { field.SetValue(owner, Value(w.Skip(3).ToArray(), field.FieldType)); }
