@@ -254,14 +254,13 @@ public class JobTests : Play
     [Fact]
     public void Job16_Tuning_LiveryBodykitWashAndPaint()
     {
+        PlayerPrefs.SetInt("Car_ID14 Bodykit", 1);
         Open("main_menu");
         Car_Tuner tuner = Get<Car_Tuner>("Car_Tuner");
         Vehicle_Info car = Get<Vehicle_Info>("Player");
         tuner.Change_Livery_Up();
         Assert.Same(car.Liveries[1], car.Car_Color.mainTexture);
         Assert.Equal(1, PlayerPrefs.GetInt("Car_ID14 Livery"));
-        car.Current_Bodykit = 1;
-        Wait(0.02f);
         tuner.Change_Bodykit_Up();
         Assert.Equal(new[] { "Bodykit_2" }, GameObject.FindGameObjectsWithTag("Bodykit").Select(g => g.name));
         Assert.Equal(2, PlayerPrefs.GetInt("Car_ID14 Bodykit"));
