@@ -41,6 +41,8 @@ public class Color_Buttons : MonoBehaviour
 
     public void Purchase_Color()
     {
+        if (Game_Manager.GetComponent<GameManager>().Player_Money < Color_Price) return;
+
         Current_Car.GetComponent<CarManager>().Paint_ID = Current_Car.GetComponent<CarManager>().Shopping_Paint_ID;
         PlayerPrefs.SetInt("Car_ID_" + Current_Car.GetComponent<CarManager>().Car_ID.ToString() + "_Paint", Current_Car.GetComponent<CarManager>().Paint_ID);
 

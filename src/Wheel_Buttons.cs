@@ -46,6 +46,7 @@ public class Wheel_Buttons : MonoBehaviour
     }
     public void Purchase_Wheels ()
     {
+        if (Game_Manager.GetComponent<GameManager>().Player_Money < Wheel_Price) return;
         // The fitted id is set first so that the saved key and Update_Car both use the new wheel.
         // For example, car 2 saves under "Car_ID_2_Wheel".
         Current_Car.GetComponent<CarManager>().Wheel_ID = Current_Car.GetComponent<CarManager>().Shopping_Wheel_ID;

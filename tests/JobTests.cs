@@ -116,6 +116,12 @@ public class JobTests : Play
         Assert.Equal(50, PlayerPrefs.GetInt("Car_ID_14_Paint"));
         Assert.Equal(15000, PlayerPrefs.GetInt("Player_Money"));
         Assert.Equal("5000 Cr.", Text("Color_Price_Text"));
+        Game.Player_Money = 4999;
+        paint.Button_Color_ID60();
+        paint.Purchase_Color();
+        Assert.Equal(50, PlayerPrefs.GetInt("Car_ID_14_Paint"));
+        Assert.Equal(15000, PlayerPrefs.GetInt("Player_Money"));
+        Assert.Equal(4999, Game.Player_Money);
     }
 
     [Fact]
@@ -140,6 +146,12 @@ public class JobTests : Play
         Assert.Equal(15000, Game.Player_Money);
         Assert.False(Shown("Wheel_Buy_Button"));
         Assert.Equal(4, Engine.Live().Count(g => new[] { "Wheel_FL", "Wheel_FR", "Wheel_RL", "Wheel_RR" }.Contains(g.name)));
+        Game.Player_Money = 2999;
+        wheels.Button_Wheel_ID1();
+        Wait(0.4f);
+        wheels.Purchase_Wheels();
+        Assert.Equal(4, PlayerPrefs.GetInt("Car_ID_14_Wheel"));
+        Assert.Equal(2999, Game.Player_Money);
     }
 
     [Fact]
