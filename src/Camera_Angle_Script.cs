@@ -19,8 +19,8 @@ public class Camera_Angle_Script : MonoBehaviour
 
         Drift_Angle = Player_Car.GetComponent<RCC_CarControllerV3>().driftAngle;
               
-        // Roll is twenty times the drift angle, so 0.5 gives 10 degrees. The last nonzero angle is
-        // kept for when drift stops.
+        // Roll is twenty times the drift angle, so 0.5 gives 10 degrees. When drift stops, the last
+        // angle shrinks by 1 % a frame, so the roll eases back to level.
         if (Drift_Angle > 0)
         {
             Last_Drift_Angle = Drift_Angle;
@@ -33,9 +33,8 @@ public class Camera_Angle_Script : MonoBehaviour
         }
         if (Drift_Angle == 0)
         {
-            // With zero drift the roll is the last angle times 0.99, not times twenty, so 0.5
-            // gives 0.495 degrees.
-            Main_Camera.transform.localEulerAngles = new Vector3(0, 0, Last_Drift_Angle * 0.99f);
+            Last_Drift_Angle = Last_Drift_Angle * 0.99f;
+            Main_Camera.transform.localEulerAngles = new Vector3(0, 0, Last_Drift_Angle * 20);
         }
 
     }

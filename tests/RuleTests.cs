@@ -186,7 +186,7 @@ public class RuleTests : Play
     {
         Open("Track_ID0");
         Transform camera = Find("Race_Camera").transform;
-        foreach (float[] angleAndRoll in new[] { new[] { 0.5f, 10 }, new[] { -0.5f, 350 }, new[] { 0f, 359.505f } })
+        foreach (float[] angleAndRoll in new[] { new[] { 0.5f, 10 }, new[] { -0.5f, 350 }, new[] { 0f, 350.1f } })
         {
             Car.driftAngle = angleAndRoll[0];
             Wait(0.02f);
