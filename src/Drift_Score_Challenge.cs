@@ -42,6 +42,7 @@ public class Drift_Score_Challenge : MonoBehaviour
         if (Challenge_Time < 0)
         {
             End_Session_Challenge();
+            enabled = false;
         }
 
         Challenge_Time_Text.text = Challenge_Time.ToString();
