@@ -50,8 +50,12 @@ public class TerrainSurface : MonoBehaviour {
 		
 		float[] mix = GetTextureMix(worldPos);
 		
-		// Because the search starts at zero, ties keep the lower index and an all-zero mix returns
-		// 0.
+		if(mix == null) {
+			return 0;
+		}
+		
+		// Because the search starts at zero, ties keep the lower index, and an all-zero or missing
+		// mix returns 0.
 		float maxMix = 0;
 		int maxIndex =0;
 		
