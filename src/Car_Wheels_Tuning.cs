@@ -33,8 +33,12 @@ public class Car_Wheels_Tuning : MonoBehaviour {
 
     public void Change_Wheels_1 ()
     {
-        // Each call adds four new instances. Earlier models stay under their mounts, and only
-        // these references are replaced.
+        // Each call replaces the four models: the earlier ones are destroyed first.
+        Destroy(FL_Model);
+        Destroy(FR_Model);
+        Destroy(RL_Model);
+        Destroy(RR_Model);
+
         FL_Model = Instantiate(Wheel_1);
         FL_Model.transform.parent = Wheel_Position_FL;
         // The mount's rotation is copied, then the local position is zeroed, so each wheel sits at
