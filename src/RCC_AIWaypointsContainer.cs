@@ -10,13 +10,16 @@ public class RCC_AIWaypointsContainer : MonoBehaviour {
 
         for (int i = 0; i < waypoints.Count; i++) {
 
+            if (!waypoints[i])
+                continue;
+
             Gizmos.color = new Color(0f, 1f, 1f, .3f);
             // The 2-unit solid sphere marks the waypoint; the 20-unit wire sphere shows a radius
             // around it.
             Gizmos.DrawSphere(waypoints[i].transform.position, 2);
             Gizmos.DrawWireSphere(waypoints[i].transform.position, 20);
 
-            // Lines join only consecutive non-null waypoints.
+            // Empty slots are skipped; lines join only consecutive non-null waypoints.
             if (i < waypoints.Count - 1)
                 if (waypoints[i] && waypoints[i + 1])
                     if (waypoints.Count > 0) {
@@ -27,8 +30,8 @@ public class RCC_AIWaypointsContainer : MonoBehaviour {
                             Gizmos.DrawLine(waypoints[i].position, waypoints[i + 1].position);
 
                         // Closes the loop from the last waypoint back to the first; needs at least
-                        // three waypoints.
-                        if (i < waypoints.Count - 2)
+                        // three waypoints, the first and last not empty.
+                        if (i < waypoints.Count - 2 && waypoints[0] && waypoints[waypoints.Count - 1])
                             Gizmos.DrawLine(waypoints[waypoints.Count - 1].position, waypoints[0].position);
 
                     }
