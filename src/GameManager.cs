@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void Buy_Car() {
-        if (Player_Money > Current_Shown_Car.GetComponent<CarManager>().Car_Price) {
+        if (Player_Money >= Current_Shown_Car.GetComponent<CarManager>().Car_Price) {
             Player_Money = Player_Money - Current_Shown_Car.GetComponent<CarManager>().Car_Price;
             PlayerPrefs.SetInt("Player_Money", Player_Money);
             PlayerPrefs.SetInt("Car_ID_" + Current_Shown_Car.GetComponent<CarManager>().Car_ID + "_Owned_State", 1);

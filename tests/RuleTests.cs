@@ -9,14 +9,15 @@ using Xunit;
 public class RuleTests : Play
 {
     [Fact]
-    public void BuyCar_APriceEqualToTheBalanceIsNotEnough()
+    public void BuyCar_ABalanceBelowThePriceChangesNothing()
     {
         Open("main_menu");
         Get<Menu_Buttons>("Menu_Buttons").Show_Car_ID3();
         Wait(0.4f);
+        Game.Player_Money = 19999;
         Click("Menu_Buttons", "Buy_Car_Button");
         Wait(0.02f);
-        Assert.Equal(20000, Game.Player_Money);
+        Assert.Equal(19999, Game.Player_Money);
         Assert.False(PlayerPrefs.HasKey("Car_ID_3_Owned_State"));
         Assert.True(Shown("Buy_Car_B"));
     }
