@@ -96,7 +96,7 @@ public class CarManager : MonoBehaviour {
 
         //front left
         GameObject Clone_FL;
-        Clone_FL = Instantiate(Current_Wheel_Prefab) as GameObject;
+        Clone_FL = Instantiate(Current_Wheel_Prefab);
         Clone_FL.name = "Wheel_FL";
         Clone_FL.transform.parent = Wheel_Position_FL.transform;
         Clone_FL.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -105,7 +105,7 @@ public class CarManager : MonoBehaviour {
 
         //front right
         GameObject Clone_FR;
-        Clone_FR = Instantiate(Current_Wheel_Prefab) as GameObject;
+        Clone_FR = Instantiate(Current_Wheel_Prefab);
         Clone_FR.name = "Wheel_FR";
         Clone_FR.transform.parent = Wheel_Position_FR.transform;
         Clone_FR.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -114,7 +114,7 @@ public class CarManager : MonoBehaviour {
 
         //rear left
         GameObject Clone_RL;
-        Clone_RL = Instantiate(Current_Wheel_Prefab) as GameObject;
+        Clone_RL = Instantiate(Current_Wheel_Prefab);
         Clone_RL.name = "Wheel_RL";
         Clone_RL.transform.parent = Wheel_Position_RL.transform;
         Clone_RL.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -123,7 +123,7 @@ public class CarManager : MonoBehaviour {
 
         //rear right
         GameObject Clone_RR;
-        Clone_RR = Instantiate(Current_Wheel_Prefab) as GameObject;
+        Clone_RR = Instantiate(Current_Wheel_Prefab);
         Clone_RR.name = "Wheel_RR";
         Clone_RR.transform.parent = Wheel_Position_RR.transform;
         Clone_RR.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -142,7 +142,7 @@ public class CarManager : MonoBehaviour {
         
         //front left
 		GameObject Clone_FL;
-		Clone_FL = Instantiate(Shop_Wheel_Prefab) as GameObject;
+		Clone_FL = Instantiate(Shop_Wheel_Prefab);
 		Clone_FL.name = "Wheel_FL";
 		Clone_FL.transform.parent = Wheel_Position_FL.transform;
 		Clone_FL.transform.localPosition = new Vector3 (0f, 0f, 0f);
@@ -151,7 +151,7 @@ public class CarManager : MonoBehaviour {
 
 		//front right
 		GameObject Clone_FR;
-		Clone_FR = Instantiate(Shop_Wheel_Prefab) as GameObject;
+		Clone_FR = Instantiate(Shop_Wheel_Prefab);
 		Clone_FR.name = "Wheel_FR";
 		Clone_FR.transform.parent = Wheel_Position_FR.transform;
 		Clone_FR.transform.localPosition = new Vector3 (0f, 0f, 0f);
@@ -160,7 +160,7 @@ public class CarManager : MonoBehaviour {
 
 		//rear left
 		GameObject Clone_RL;
-		Clone_RL = Instantiate(Shop_Wheel_Prefab) as GameObject;
+		Clone_RL = Instantiate(Shop_Wheel_Prefab);
 		Clone_RL.name = "Wheel_RL";
 		Clone_RL.transform.parent = Wheel_Position_RL.transform;
 		Clone_RL.transform.localPosition = new Vector3 (0f, 0f, 0f);
@@ -169,7 +169,7 @@ public class CarManager : MonoBehaviour {
 
 		//rear right
 		GameObject Clone_RR;
-		Clone_RR = Instantiate(Shop_Wheel_Prefab) as GameObject;
+		Clone_RR = Instantiate(Shop_Wheel_Prefab);
 		Clone_RR.name = "Wheel_RR";
 		Clone_RR.transform.parent = Wheel_Position_RR.transform;
 		Clone_RR.transform.localPosition = new Vector3 (0f, 0f, 0f);

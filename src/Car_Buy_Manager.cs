@@ -42,7 +42,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
 
         // Display cars spawn with the engine not running but starting.
-        Current_Car = Instantiate(Garage_Cars[Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -73,7 +73,7 @@ public class Car_Buy_Manager : MonoBehaviour {
         Shown_Car_ID_Text.text = Shown_Car_ID.ToString();
 
 
-        Current_Car = Instantiate(Garage_Cars[Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -145,7 +145,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
         Previous_Car = Current_Car;
         Shown_Car_ID = 0;
-        Current_Car = Instantiate(Garage_Cars[0], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[0], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -173,7 +173,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
         Previous_Car = Current_Car;
         Shown_Car_ID = 1;
-        Current_Car = Instantiate(Garage_Cars[1], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[1], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -198,7 +198,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
 
         Shown_Car_ID = 2;
-        Current_Car = Instantiate(Garage_Cars[2], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[2], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -220,7 +220,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
 
         Shown_Car_ID = 3;
-        Current_Car = Instantiate(Garage_Cars[3], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[3], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 
@@ -243,7 +243,7 @@ public class Car_Buy_Manager : MonoBehaviour {
 
 
         Shown_Car_ID = 4;
-        Current_Car = Instantiate(Garage_Cars[4], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Garage_Cars[4], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
 

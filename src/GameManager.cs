@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour {
     public void Main_Menu_1st_Car_Spawn() {
         Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID", 14);
         Spawn_Position = GameObject.Find("Car_Spawn_Position");
-        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().canControl = false;
@@ -80,7 +80,7 @@ public class GameManager : MonoBehaviour {
         Destroy(Current_Shown_Car);
         Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID", 14);
         Spawn_Position = GameObject.Find("Car_Spawn_Position");
-        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().canControl = false;
@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour {
 
     public void Spawn_Shown_Car() {
         Destroy(Current_Shown_Car);
-        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
         Current_Shown_Car.GetComponent<RCC_CarControllerV3>().canControl = false;

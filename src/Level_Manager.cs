@@ -30,7 +30,7 @@ public class Level_Manager : MonoBehaviour {
         Race_UI.SetActive(true);
         Game_Manager.GetComponent<GameManager>().Selected_Car_ID = PlayerPrefs.GetInt("Selected_Car_ID", 14);
         Game_Manager.GetComponent<GameManager>().Spawn_Position = GameObject.Find("Car_Spawn_Position");
-        Game_Manager.GetComponent<GameManager>().Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Game_Manager.GetComponent<GameManager>().Spawn_Position.transform.position, Game_Manager.GetComponent<GameManager>().Spawn_Position.transform.rotation) as GameObject;
+        Game_Manager.GetComponent<GameManager>().Current_Shown_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Game_Manager.GetComponent<GameManager>().Spawn_Position.transform.position, Game_Manager.GetComponent<GameManager>().Spawn_Position.transform.rotation);
         if (Lights_State == 1) {
             GameObject.FindWithTag("Player").GetComponent<RCC_CarControllerV3>().lowBeamHeadLightsOn = true;
         }

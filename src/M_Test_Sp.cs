@@ -37,43 +37,43 @@ public class M_Test_Sp : MonoBehaviour {
         // Destroy is deferred to the end of the frame, so the old and new cars coexist for the
         // rest of this frame. On the first call Current_Car may be unassigned.
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_1, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_1, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
 
     }
     public void Spawn_2()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_2, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_2, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_3()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_3, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_3, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_4()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_4, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_4, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_5()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_5, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_5, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_6()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_6, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_6, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_7()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_7, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_7, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
     public void Spawn_8()
     {
         Destroy(Current_Car);
-        Current_Car = Instantiate(Car_8, Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Current_Car = Instantiate(Car_8, Spawn_Position.transform.position, Spawn_Position.transform.rotation);
     }
 
 

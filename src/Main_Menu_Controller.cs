@@ -5,7 +5,7 @@ public class Main_Menu_Controller : MonoBehaviour {
     public int Shown_Car_ID;
     void Start() {
         Spawn_Position = GameObject.Find("Car_Spawn_Position");
-        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[GameObject.Find("Game_Manager").GetComponent<GameManager>().Selected_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
     }
@@ -17,7 +17,7 @@ public class Main_Menu_Controller : MonoBehaviour {
     public void Show_Car_ID_0() {
         Destroy(Spawned_Car);
         Shown_Car_ID = 0;
-        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
     }
@@ -25,7 +25,7 @@ public class Main_Menu_Controller : MonoBehaviour {
     public void Show_Car_ID_1() {
         Destroy(Spawned_Car);
         Shown_Car_ID = 1;
-        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation) as GameObject;
+        Spawned_Car = Instantiate(GameObject.Find("Game_Manager").GetComponent<GameManager>().Cars[Shown_Car_ID], Spawn_Position.transform.position, Spawn_Position.transform.rotation);
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Spawned_Car.GetComponent<RCC_CarControllerV3>().engineStarting = true;
     }
