@@ -38,7 +38,7 @@ public class CarManager : MonoBehaviour {
     {        
     }
 
-    void OnCollisionEnter(Collision Player_Car)
+    void OnCollisionEnter(Collision collision)
     {
         if (GameObject.Find("Drift").GetComponent<Drift_Score>() != null) GameObject.Find("Drift").GetComponent<Drift_Score>().Current_Drift_Score = 0;
         if (GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>() != null) GameObject.Find("Drift").GetComponent<Drift_Score_Challenge>().Current_Drift_Score = 0;

@@ -51,7 +51,7 @@ public class Drift_Score : MonoBehaviour
     }
 
 
-    private void OnCollisionEnter(Collision Player_Car)
+    private void OnCollisionEnter(Collision collision)
     {
         Current_Drift_Score = 0;
     }

@@ -65,7 +65,7 @@ public class Drift_Score_Challenge : MonoBehaviour
     }
 
 
-    private void OnCollisionEnter(Collision Player_Car)
+    private void OnCollisionEnter(Collision collision)
     {
         Current_Drift_Score = 0;
     }
