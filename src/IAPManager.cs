@@ -51,10 +51,10 @@ public class IAPManager : MonoBehaviour, IStoreListener {
 
     void BuyProductID(string productId) {
         if (IsInitialized()) {
-            Product Product = m_StoreController.products.WithID(productId);
-            if (Product != null && Product.availableToPurchase) {
-                Debug.Log(string.Format("Purchasing product asychronously: '{0}'", Product.definition.id));
-                m_StoreController.InitiatePurchase(Product);
+            Product product = m_StoreController.products.WithID(productId);
+            if (product != null && product.availableToPurchase) {
+                Debug.Log(string.Format("Purchasing product asychronously: '{0}'", product.definition.id));
+                m_StoreController.InitiatePurchase(product);
             }
 
             else {
